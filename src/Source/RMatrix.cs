@@ -1,0 +1,8 @@
+namespace VelnoTo
+{
+    public enum RType
+    {
+        Row,
+        Col
+    }
+}
