@@ -369,7 +369,7 @@ namespace VelnoTo
         public double GetPos_NoUniformSecZeroToVm(double t, double Distance, double Jm)
         {
             double Pos = 0.0;
-            double t1 = Math.Pow(Distance * 6 / Jm, 1.0 / 3.0);
+            double t1 = Math.Pow(Distance * 12 / Jm, 1.0 / 3.0);
             Pos = Jm * t * t * t * (2 * t1 - t) / (12.0 * t1);
             return Pos;
         }
@@ -431,7 +431,7 @@ namespace VelnoTo
         /// <returns></returns>
         public double GetTime_NoUniformSecZeroToVm(double Distance, double Jm)
         {
-            double t = Math.Pow((Distance * 6 / Jm), 1.0 / 3);
+            double t = Math.Pow((Distance * 12 / Jm), 1.0 / 3);
             return t;
         }
 
@@ -495,7 +495,7 @@ namespace VelnoTo
         /// <returns></returns>
         public double GetPos_NoUniformSecVmToZero(double t, double Distance, double Vm, double Jm)
         {
-            double t1 = Math.Pow(Distance * 6 / Jm, 1.0 / 3.0);
+            double t1 = Math.Pow(Distance * 12 / Jm, 1.0 / 3.0);
             double Pos = Distance - Jm * (t1 - t) * (t1 - t) * (t1 - t) * (2 * t1 - (t1 - t)) / (12.0 * t1);
             return Pos;
         }
@@ -557,7 +557,7 @@ namespace VelnoTo
         /// <returns></returns>
         public double GetTime_NoUniformSecVmToZero(double Distance, double Jm)
         {
-            double t = Math.Pow((Distance * 6 / Jm), 1.0 / 3);
+            double t = Math.Pow((Distance * 12 / Jm), 1.0 / 3);
             return t;
 
         }
