@@ -131,7 +131,7 @@ namespace VelnoTo
             this.textTorque.Multiline = true;
             this.textTorque.Name = "textTorque";
             this.textTorque.ReadOnly = true;
-            this.textTorque.Size = new System.Drawing.Size(368, 100);
+            this.textTorque.Size = new System.Drawing.Size(368, 110);
             // 
             // labelDistance
             // 
@@ -186,11 +186,11 @@ namespace VelnoTo
             this.textPlan.Multiline = true;
             this.textPlan.Name = "textPlan";
             this.textPlan.ReadOnly = true;
-            this.textPlan.Size = new System.Drawing.Size(170, 100);
+            this.textPlan.Size = new System.Drawing.Size(170, 110);
             // 
             // Form1
             // 
-            this.ClientSize = new System.Drawing.Size(584, 262);
+            this.ClientSize = new System.Drawing.Size(584, 272);
             this.Controls.Add(this.labelType);
             this.Controls.Add(this.comboType);
             this.Controls.Add(this.labelQ);

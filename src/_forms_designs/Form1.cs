@@ -60,16 +60,13 @@ namespace VelnoTo
         private static double[] ReadNumbers(TextBox box, string name, int count)
         {
             string[] parts = box.Text.Split(',');
-            double[] numbers = new double[parts.Length];
-            for (int i = 0; i < parts.Length; i++)
+            double[] numbers = new double[count];
+            bool valid = parts.Length == count;
+            for (int i = 0; valid && i < count; i++)
             {
-                if (!double.TryParse(parts[i], NumberStyles.Float, CultureInfo.InvariantCulture, out numbers[i]))
-                {
-                    numbers = null;
-                    break;
-                }
+                valid = double.TryParse(parts[i], NumberStyles.Float, CultureInfo.InvariantCulture, out numbers[i]);
             }
-            if (numbers == null || numbers.Length != count)
+            if (!valid)
             {
                 MessageBox.Show(name + (count == 1 ? ": a number is needed" : ": " + count + " comma-separated numbers are needed"), "VelnoTo");
                 return null;
