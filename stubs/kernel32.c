@@ -4,6 +4,7 @@
  * build into libkernel32.so beside each assembly when not on Windows, so that Mono finds it
  * for DllImport("kernel32"). On Windows the real kernel32 is used.
  */
+#define _GNU_SOURCE
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -55,10 +56,8 @@ static const char *find_key(const char *text, const char *section, const char *k
     const char *found = NULL;
     *section_end = NULL;
     for (const char *line = text; *line; ) {
-        const char *end = strchr(line, '\n');
-        const char *next = end ? end + 1 : line + strlen(line);
-        if (!end)
-            end = next;
+        const char *end = strchrnul(line, '\n');
+        const char *next = *end ? end + 1 : end;
         char *t = trimmed(line, end);
         if (t[0] == '[') {
             char *close = strchr(t, ']');
@@ -88,8 +87,7 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
     const char *line = text ? find_key(text, section, key, &section_end) : NULL;
     char *value;
     if (line) {
-        const char *end = strchr(line, '\n');
-        value = trimmed(strchr(line, '=') + 1, end ? end : line + strlen(line));
+        value = trimmed(strchr(line, '=') + 1, strchrnul(line, '\n'));
     } else {
         value = strdup(def ? def : "");
     }
@@ -114,9 +112,9 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
     const char *head_end, *tail;
     /* the file is written again as: head, the new lines, tail */
     if (line) {
-        const char *end = strchr(line, '\n');
+        const char *end = strchrnul(line, '\n');
         head_end = line;
-        tail = end ? end + 1 : line + strlen(line);
+        tail = *end ? end + 1 : end;
     } else {
         head_end = tail = section_end ? section_end : text + strlen(text);
     }

@@ -50,8 +50,8 @@ namespace VelnoTo
             double time = trajectory.GetTime_VelZeroToZero(distance[0], vm[0], jm[0]);
             textPlan.Text = "T = " + time.ToString("F4", CultureInfo.InvariantCulture) + " s" + Environment.NewLine
                 + "Reaches Vm: " + trajectory.IsAchieveSetSpeed(distance[0], vm[0], jm[0]) + Environment.NewLine
-                + string.Join(Environment.NewLine, Enumerable.Range(0, 5).Select(i => "p(" + (time * i / 4).ToString("F3", CultureInfo.InvariantCulture) + ") = "
-                    + trajectory.GetPos_VelZeroToZero(time * i / 4, distance[0], vm[0], jm[0]).ToString("F4", CultureInfo.InvariantCulture)));
+                + string.Join(Environment.NewLine, Enumerable.Range(0, 5).Select(i => time * i / 4).Select(t => "p(" + t.ToString("F3", CultureInfo.InvariantCulture) + ") = "
+                    + trajectory.GetPos_VelZeroToZero(t, distance[0], vm[0], jm[0]).ToString("F4", CultureInfo.InvariantCulture)));
         }
 
         /// <summary>
