@@ -68,7 +68,7 @@ namespace VelnoTo
             this.comboType.Location = new System.Drawing.Point(80, 12);
             this.comboType.Name = "comboType";
             this.comboType.Size = new System.Drawing.Size(100, 21);
-            this.comboType.SelectionChangeCommitted += new System.EventHandler(this.comboType_SelectionChangeCommitted);
+            this.comboType.SelectedIndexChanged += new System.EventHandler(this.comboType_SelectedIndexChanged);
             // 
             // labelQ
             // 

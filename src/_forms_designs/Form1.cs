@@ -17,7 +17,7 @@ namespace VelnoTo
         /// <summary>
         /// 记录用户选择的机器人型号
         /// </summary>
-        private void comboType_SelectionChangeCommitted(object sender, EventArgs e)
+        private void comboType_SelectedIndexChanged(object sender, EventArgs e)
         {
             IniFile.WritePrivateProfileString("Robot", "Type", comboType.SelectedItem.ToString(), IniFile.CommonParaPath);
         }

@@ -1,16 +1,40 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using Xunit;
 
 namespace VelnoTo.Tests
 {
-    public class Form1Tests
+    public class Form1Tests : IDisposable
     {
+        // 窗体选择型号时写入Common_Para.ini，测试后恢复原来的文件（kernel32替身把路径中的\\当作/）
+        static readonly string path = IniFile.CommonParaPath.Replace('\\', '/');
+        readonly string saved = File.Exists(path) ? File.ReadAllText(path) : null;
+
+        public void Dispose()
+        {
+            if (saved == null) File.Delete(path); else File.WriteAllText(path, saved);
+        }
+
         // 结果框中每行冒号或等号后的数字
         static double[] Numbers(string text)
         {
             return text.Split('\n').Select(l => double.Parse(l.Substring(l.LastIndexOfAny(new[] { ':', '=' }) + 1).Trim().Split(' ')[0], CultureInfo.InvariantCulture)).ToArray();
+        }
+
+        [Fact]
+        public void TypePickedWithoutMouse_IsShownAtNextStart()
+        {
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+                form.comboType.SelectedIndex = form.comboType.Items.IndexOf("I7");   //键盘选择只改变SelectedIndex
+            }
+            using (Form1 form = new Form1())
+            {
+                Assert.Equal("I7", form.comboType.SelectedItem);
+            }
         }
 
         [Fact]
