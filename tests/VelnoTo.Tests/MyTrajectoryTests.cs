@@ -66,6 +66,11 @@ namespace VelnoTo.Tests
             Assert.Equal(0, profile.v[profile.Count - 1], 9);
             Assert.Equal(1, profile.v.Max(), 9);
             Assert.Equal(2, profile.a.Max(), 9);
+            // Vm=0.05 < Am*Am/a=0.2: 加速度只到 sqrt(Vm*a)=1, t1=0.05
+            MoveProfile low = trajectory.getAVP(0.05, 2, 10, 0.5, 0);
+            Assert.Equal(0.05 * 0.1 + 0.05 * 0.5, low.p[low.Count - 1], 6);
+            Assert.Equal(0.05, low.v.Max(), 9);
+            Assert.Equal(1, low.a.Max(), 9);
         }
     }
 }

@@ -87,6 +87,7 @@ namespace VelnoTo.Tests
             AssertMatrix(new double[,] { { 2, 1 }, { 4, 3 } }, A * B);
             AssertMatrix(new double[,] { { 3 }, { 7 } }, A * new RMatrix(new double[,] { { 1 }, { 1 } }));
             AssertMatrix(new double[,] { { 2, 4 }, { 6, 8 } }, A * 2);
+            AssertMatrix(new double[,] { { 1, 2 }, { 3, 4 } }, A);
             Assert.True((A + new RMatrix(2, 3)).IsAmpty);
             Assert.True((A - new RMatrix(3, 2)).IsAmpty);
         }
@@ -97,6 +98,9 @@ namespace VelnoTo.Tests
             double[] q = new RMatrix(3).RQuaternions(new RMatrix(4), new RMatrix(4).MatrixReplace(MyRobotTests.Rz(90), new RMatrix(4)));
             MyRobotTests.AssertNear(new[] { 0, 0, 1, Math.PI / 2 }, q);
             AssertMatrix(MyRobotTests.Rz(90).value, new RMatrix(3).RQPos(new RMatrix(4), q));
+            double[] none = new RMatrix(3).RQuaternions(MyRobotTests.Rz(30), MyRobotTests.Rz(30));
+            Assert.Equal(0, none[3], 9);
+            AssertMatrix(MyRobotTests.Rz(30).value, new RMatrix(3).RQPos(MyRobotTests.Rz(30), none));
         }
 
         [Fact]

@@ -227,12 +227,14 @@ namespace VelnoTo
             else
             {
                 t2=0;
+                t1=Math.Sqrt(Vm/a);   //达不到Am：加速度峰值为a*t1
             }
             double t3=4*t1+2*t2+t4;
             double ts=0.005;
             int k=(int)Math.Ceiling(t3/ts)+1;  
 
             MoveProfile lhs=new MoveProfile(Vm,Am,ratio,k);
+            Am=a*t1;   //以下Am为实际加速度峰值
             
       //以下用cal={t1,v1,ts}重新计算曲线
             double v11=t1*Am/2; //只有求速度和路程用

@@ -181,15 +181,16 @@ namespace VelnoTo
 		}
 		public static RMatrix operator *(RMatrix a, double b)
 		{
+			RMatrix R = new RMatrix(a.iRow, a.iCol);
 			for (int i = 0; i < a.iRow; i++)
 			{
 				for (int j = 0; j < a.iCol; j++)
 				{
-					a.value[i, j] = a.value[i, j] * b;
+					R.value[i, j] = a.value[i, j] * b;
 
 				}
 			}
-			return a;
+			return R;
 		}
 		public static RMatrix operator -(RMatrix a,RMatrix b)//类的减法,结果不改变传进来的变量
 		{
@@ -480,6 +481,8 @@ namespace VelnoTo
 			double yu = Math.Atan2(C.value[2, 1], C.value[2, 2]) / 2;
 			double t = Math.Cos(lau) * Math.Cos(mou) * Math.Cos(yu) + Math.Sin(lau) * Math.Sin(mou) * Math.Sin(yu);
 			double c = Math.Sqrt(1 - t * t);
+			if (c == 0)
+				c = 1;          //两姿态相同：转角为0，转轴为零向量
 			Q[0] = (Math.Cos(lau) * Math.Cos(mou) * Math.Sin(yu) - Math.Sin(lau) * Math.Sin(mou) * Math.Cos(yu)) / c;
 			Q[1] = (Math.Cos(lau) * Math.Sin(mou) * Math.Cos(yu) + Math.Sin(lau) * Math.Cos(mou) * Math.Sin(yu)) / c;
 			Q[2] = (Math.Sin(lau) * Math.Cos(mou) * Math.Cos(yu) - Math.Cos(lau) * Math.Sin(mou) * Math.Sin(yu)) / c;
