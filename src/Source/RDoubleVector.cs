@@ -57,11 +57,12 @@ namespace VelnoTo
 
         public static RDoubleVector operator *(RDoubleVector a, double b)
         {
+            RDoubleVector c = new RDoubleVector(a.size);
             for (int i = 0; i < a.size; i++)
             {
-                a.value[i] = a.value[i] * b;
+                c.value[i] = a.value[i] * b;
             }
-            return a;
+            return c;
         }
 
         /// <summary>
@@ -103,7 +104,7 @@ namespace VelnoTo
         /// <returns></returns>
         public static RDoubleVector operator *(RMatrix a, RDoubleVector b)
         {
-            RDoubleVector c = new RDoubleVector(b.size);
+            RDoubleVector c = new RDoubleVector(a.iRow);
             int n = a.iRow;
 
             for (int i = 0; i < c.size; i++)
@@ -125,8 +126,8 @@ namespace VelnoTo
         /// <returns></returns>
         public RDoubleVector GetRVectorFromRMatrix(RMatrix a, int k, int Index)
         {
-            RDoubleVector rd = new RDoubleVector(a.iCol);
-            for (int i = 0; i < a.iCol; i++)
+            RDoubleVector rd = new RDoubleVector(Index == 2 ? a.iRow : a.iCol);
+            for (int i = 0; i < rd.size; i++)
             {
                 if (Index == 1)
                 {

@@ -44,11 +44,12 @@ namespace VelnoTo
 
         public static RIntVector operator *(RIntVector a, int b)
         {
+            RIntVector c = new RIntVector(a.size);
             for (int i = 0; i < a.size; i++)
             {
-                a.value[i] = a.value[i] * b;
+                c.value[i] = a.value[i] * b;
             }
-            return a;
+            return c;
         }
 
     }

@@ -18,7 +18,9 @@ namespace VelnoTo.Tests
             Assert.Equal(new double[] { -3, 6, -3 }, RDoubleVector.RCross3(V(1, 2, 3), V(4, 5, 6)).value);
             Assert.Null(RDoubleVector.RCross3(V(1, 2), V(3, 4)));
             Assert.Equal(5, V(3, 4).RNorm());
-            Assert.Equal(new double[] { 2, 4 }, (V(1, 2) * 2).value);
+            RDoubleVector v = V(1, 2);
+            Assert.Equal(new double[] { 2, 4 }, (v * 2).value);
+            Assert.Equal(new double[] { 1, 2 }, v.value);
         }
 
         [Fact]
@@ -39,6 +41,9 @@ namespace VelnoTo.Tests
             Assert.Equal(new double[] { 3, 4 }, any.GetRVectorFromRMatrix(A, 1, 1).value);
             Assert.Equal(new double[] { 2, 4 }, any.GetRVectorFromRMatrix(A, 1, 2).value);
             Assert.Throws<Exception>(() => any.GetRVectorFromRMatrix(A, 1, 3));
+            RMatrix B = new RMatrix(new double[,] { { 1, 2, 3 }, { 4, 5, 6 } });
+            Assert.Equal(new double[] { 6, 15 }, (B * V(1, 1, 1)).value);
+            Assert.Equal(new double[] { 3, 6 }, any.GetRVectorFromRMatrix(B, 2, 2).value);
         }
 
         [Fact]
@@ -66,7 +71,9 @@ namespace VelnoTo.Tests
         public void IntVector_DotAndScale()
         {
             Assert.Equal(11, new RIntVector(new[] { 1, 2 }) * new RIntVector(new[] { 3, 4 }));
-            Assert.Equal(new[] { -3, 6 }, (new RIntVector(new[] { 1, -2 }) * -3).value);
+            RIntVector v = new RIntVector(new[] { 1, -2 });
+            Assert.Equal(new[] { -3, 6 }, (v * -3).value);
+            Assert.Equal(new[] { 1, -2 }, v.value);
         }
     }
 }
