@@ -1,5 +1,5 @@
 /*
- * Stand-in for the two Windows kernel32 functions that IniFile (src/Source/IniFile.cs)
+ * Stand-in for the two Windows kernel32 functions that IniFile (src/IniFile.cs)
  * declares: GetPrivateProfileString and WritePrivateProfileString. Built by the project's
  * build into libkernel32.so beside each assembly when not on Windows, so that Mono finds it
  * for DllImport("kernel32"). On Windows the real kernel32 is used.
