@@ -20,14 +20,14 @@ namespace VelnoTo
     public class ParaWeave
     {
         public double frequency;
-        public double aplitude;
+        public double amplitude;
         public double pitch;
         public double stayTime;
         public WeaveType type;
         public ParaWeave(double f, double a, double p, double st, WeaveType t)
         {
             frequency = f;
-            aplitude = a;
+            amplitude = a;
             pitch = p;
             type = t;
             stayTime = st;

@@ -150,21 +150,21 @@ namespace VelnoTo
             if (vector != null)
             {
                 int size = 0;
-                List<double> tempDate = new List<double>();
+                List<double> tempData = new List<double>();
                 for (int i = 0; i < vector.Length; i++)
                 {
                     size = size + vector[i].size;
 
                     for (int j = 0; j < vector[i].size; j++)
                     {
-                        tempDate.Add(vector[i].value[j]);
+                        tempData.Add(vector[i].value[j]);
                     }
                 }
 
                 RDoubleVector res = new RDoubleVector(size);
                 for (int i = 0; i < size; i++)
                 {
-                    res.value[i] = tempDate[i];
+                    res.value[i] = tempData[i];
                 }
                 return res;
             }

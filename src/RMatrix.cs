@@ -10,7 +10,7 @@ namespace VelnoTo
 	{
 		public int iRow;
 		public int iCol;
-		public bool IsAmpty;
+		public bool IsEmpty;
 		public double[,] value;
 		public void warnMessage(string str)
 		{
@@ -20,9 +20,9 @@ namespace VelnoTo
 			iRow=m;
 			iCol=n;
 			if(iRow>0&&iCol>0)
-				IsAmpty=false;           //0行0列的为空矩阵
+				IsEmpty=false;           //0行0列的为空矩阵
 			else                         //非0行列的都不为空矩阵，但不保证是没有0元素数组
-				IsAmpty=true;
+				IsEmpty=true;
 			value=new double[iRow,iCol];
 			for(int i=0;i<iRow;i++)
 				for(int j=0;j<iCol;j++)
@@ -34,9 +34,9 @@ namespace VelnoTo
 			iRow = m.GetLength(0);
 			iCol = m.GetLength(1);
 			if (iRow > 0 && iCol > 0)
-				IsAmpty = false;           //0行0列的为空矩阵
+				IsEmpty = false;           //0行0列的为空矩阵
 			else                         //非0行列的都不为空矩阵，但不保证是没有0元素数组
-				IsAmpty = true;
+				IsEmpty = true;
 			value = new double[iRow, iCol];
 			for (int i = 0; i < iRow; i++)
 				for (int j = 0; j < iCol; j++)
@@ -45,7 +45,7 @@ namespace VelnoTo
 
 		public RMatrix(int m)  //构造为R的n*n单位方阵
 		{
-			IsAmpty = false;
+			IsEmpty = false;
 			iRow = m;
 			iCol = m;
 			value = new double[m, m];
@@ -60,7 +60,7 @@ namespace VelnoTo
 		{
 			iRow = 0;
 			iCol = 0;
-			IsAmpty = true;
+			IsEmpty = true;
 		}
 		public int getiRow//提取矩阵行数
 		{

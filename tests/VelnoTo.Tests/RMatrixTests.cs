@@ -48,9 +48,9 @@ namespace VelnoTo.Tests
             AssertMatrix(new double[,] { { 7, 8, 0 }, { 0, 0, 0 } }, small.MatrixReplace(small, new RMatrix(2, 3)));
             AssertMatrix(new double[,] { { 0, 0, 0 }, { 0, 7, 8 } }, small.MatrixReplace(small, new RMatrix(2, 3), 2, 2));
             Assert.Null(small.MatrixReplace(new RMatrix(3, 3), new RMatrix(2, 3)));
-            Assert.True(small.MatrixReplace(new RMatrix(3, 3), new RMatrix(2, 3), 1, 1).IsAmpty);
-            Assert.True(small.MatrixReplace(small, new RMatrix(2, 3), 2, 3).IsAmpty);
-            Assert.True(small.MatrixReplace(small, new RMatrix(2, 3), 0, 1).IsAmpty);
+            Assert.True(small.MatrixReplace(new RMatrix(3, 3), new RMatrix(2, 3), 1, 1).IsEmpty);
+            Assert.True(small.MatrixReplace(small, new RMatrix(2, 3), 2, 3).IsEmpty);
+            Assert.True(small.MatrixReplace(small, new RMatrix(2, 3), 0, 1).IsEmpty);
         }
 
         [Fact]
@@ -60,9 +60,9 @@ namespace VelnoTo.Tests
             RMatrix B = new RMatrix(new double[,] { { 5 }, { 6 } });
             AssertMatrix(new double[,] { { 1, 2, 5 }, { 3, 4, 6 } }, A.catMatrix(1, B));
             AssertMatrix(new double[,] { { 1, 2 }, { 3, 4 }, { 1, 2 }, { 3, 4 } }, A.catMatrix(2, A));
-            Assert.True(A.catMatrix(2, B).IsAmpty);
-            Assert.True(A.catMatrix(1, B.MTranspose()).IsAmpty);
-            Assert.True(A.catMatrix(3, A).IsAmpty);
+            Assert.True(A.catMatrix(2, B).IsEmpty);
+            Assert.True(A.catMatrix(1, B.MTranspose()).IsEmpty);
+            Assert.True(A.catMatrix(3, A).IsEmpty);
         }
 
         [Fact]
@@ -88,8 +88,8 @@ namespace VelnoTo.Tests
             AssertMatrix(new double[,] { { 3 }, { 7 } }, A * new RMatrix(new double[,] { { 1 }, { 1 } }));
             AssertMatrix(new double[,] { { 2, 4 }, { 6, 8 } }, A * 2);
             AssertMatrix(new double[,] { { 1, 2 }, { 3, 4 } }, A);
-            Assert.True((A + new RMatrix(2, 3)).IsAmpty);
-            Assert.True((A - new RMatrix(3, 2)).IsAmpty);
+            Assert.True((A + new RMatrix(2, 3)).IsEmpty);
+            Assert.True((A - new RMatrix(3, 2)).IsEmpty);
         }
 
         [Fact]
