@@ -216,9 +216,9 @@ namespace VelnoTo
         public MoveProfile getAVP(double Vm,double Am,double ratio,double t4,double startPosition)  
         {  
               
-            double a=ratio*Am; 
-            double t1=Am/a;
-            double  v1=Vm-Am*Am/a;
+            double jerk=ratio*Am; 
+            double t1=Am/jerk;
+            double  v1=Vm-Am*Am/jerk;
             double t2;
             if(v1>0)
             {
@@ -227,88 +227,87 @@ namespace VelnoTo
             else
             {
                 t2=0;
-                t1=Math.Sqrt(Vm/a);   //达不到Am：加速度峰值为a*t1
+                t1=Math.Sqrt(Vm/jerk);   //达不到Am：加速度峰值为jerk*t1
             }
             double t3=4*t1+2*t2+t4;
             double ts=0.005;
             int k=(int)Math.Ceiling(t3/ts)+1;  
 
-            MoveProfile lhs=new MoveProfile(Vm,Am,ratio,k);
-            Am=a*t1;   //以下Am为实际加速度峰值
+            MoveProfile profile=new MoveProfile(Vm,Am,ratio,k);
+            Am=jerk*t1;   //以下Am为实际加速度峰值
             
       //以下用cal={t1,v1,ts}重新计算曲线
-            double v11=t1*Am/2; //只有求速度和路程用
-            double p11=a*t1*t1*t1/6;         
-            double p1=v11+Am*t2; //只有求加速度，速度和路程用
-            double v12=p11+v11*t2+Am*t2*t2/2.0;
-            double p2=p1+t1*Am/2;
-            double v2=v12+p1*t1+Am*t1*t1/2.0-a*t1*t1*t1/6;
-            double p3=v2+Vm*t4;
-            double t5=Vm-t1*Am/2;
-            double v3=p3+Vm*t1-a*t1*t1*t1/6;
-            double p4=t5-Am*t2;
-            double v4=v3+t5*t2-Am*t2*t2/2;
+            double vEnd1=t1*Am/2; //只有求速度和路程用
+            double pEnd1=jerk*t1*t1*t1/6;         
+            double vEnd2=vEnd1+Am*t2; //只有求加速度，速度和路程用
+            double pEnd2=pEnd1+vEnd1*t2+Am*t2*t2/2.0;
+            double pEnd3=pEnd2+vEnd2*t1+Am*t1*t1/2.0-jerk*t1*t1*t1/6;
+            double pEnd4=pEnd3+Vm*t4;
+            double vEnd5=Vm-t1*Am/2;
+            double pEnd5=pEnd4+Vm*t1-jerk*t1*t1*t1/6;
+            double vEnd6=vEnd5-Am*t2;
+            double pEnd6=pEnd5+vEnd5*t2-Am*t2*t2/2;
               
             for(int i=0;i<k;i++)  
             {  
-                double t=(double)i*ts; 
+                double t=i*ts; 
                 if(t<=t1)  
                 {  
-                    lhs.a[i]=t*a;  
-                    lhs.v[i]=0.5*a*t*t;  
-                    lhs.p[i]= a*t*t*t/6;  
+                    profile.a[i]=t*jerk;  
+                    profile.v[i]=0.5*jerk*t*t;  
+                    profile.p[i]= jerk*t*t*t/6;  
                 }  
                 else if(t>t1 && t<=t1+t2)  
                 {  
                     t=t-t1;  
-                    lhs.a[i]=Am;  
-                    lhs.v[i]=v11+Am*t;  
-                    lhs.p[i]=p11+v11*t+0.5*Am*t*t;   
+                    profile.a[i]=Am;  
+                    profile.v[i]=vEnd1+Am*t;  
+                    profile.p[i]=pEnd1+vEnd1*t+0.5*Am*t*t;   
                 }  
                 else if(t>t1+t2  && t<=2*t1+t2)  
                 {  
                     t=t-(t1+t2);  
-                    lhs.a[i]=Am-t*a;  
-                    lhs.v[i]=p1+Am*t-0.5*a*t*t;  
-                    lhs.p[i]=v12+p1*t+0.5*Am*t*t-a*t*t*t/6;  
+                    profile.a[i]=Am-t*jerk;  
+                    profile.v[i]=vEnd2+Am*t-0.5*jerk*t*t;  
+                    profile.p[i]=pEnd2+vEnd2*t+0.5*Am*t*t-jerk*t*t*t/6;  
                 }  
                 else if(t>2*t1+t2 && t<=2*t1+t2+t4)  
                 {  
                     t=t-(2*t1+t2);  
-                    lhs.a[i]=0;  
-                    lhs.v[i]=Vm;  
-                    lhs.p[i]=v2+Vm*t;  
+                    profile.a[i]=0;  
+                    profile.v[i]=Vm;  
+                    profile.p[i]=pEnd3+Vm*t;  
                 }  
                 else if(t>2*t1+t2+t4 && t<=3*t1+t2+t4)  
                 {  
                     t=t-(2*t1+t2+t4);  
-                    lhs.a[i]= -a*t;  
-                    lhs.v[i]=Vm-0.5*a*t*t;  
-                    lhs.p[i]=p3+Vm*t-a*t*t*t/6;  
+                    profile.a[i]= -jerk*t;  
+                    profile.v[i]=Vm-0.5*jerk*t*t;  
+                    profile.p[i]=pEnd4+Vm*t-jerk*t*t*t/6;  
                 }  
                 else if(t>3*t1+t2+t4 && t<=3*t1+2*t2+t4)  
                 {  
                     t=t-(3*t1+t2+t4);  
-                    lhs.a[i] = -Am;  
-                    lhs.v[i] = t5-Am*t;  
-                    lhs.p[i] = v3+t5*t-Am*t*t/2;  
+                    profile.a[i] = -Am;  
+                    profile.v[i] = vEnd5-Am*t;  
+                    profile.p[i] = pEnd5+vEnd5*t-Am*t*t/2;  
                 }  
                 else if(t>3*t1+2*t2+t4  && t<=t3)  
                 {  
                     t=t-(3*t1+2*t2+t4);  
-                    lhs.a[i] = -Am+t*a;  
-                    lhs.v[i] = p4-Am*t+0.5*a*t*t;  
-                    lhs.p[i] = v4+p4*t-Am*t*t/2+a*t*t*t/6;   
+                    profile.a[i] = -Am+t*jerk;  
+                    profile.v[i] = vEnd6-Am*t+0.5*jerk*t*t;  
+                    profile.p[i] = pEnd6+vEnd6*t-Am*t*t/2+jerk*t*t*t/6;   
                 }  
                 else  
                 {  
-                    lhs.a[i]=0; 
-                    lhs.v[i]=0; 
-                    lhs.p[i]=lhs.p[i-1];   //最后值必须等于总行程
+                    profile.a[i]=0; 
+                    profile.v[i]=0; 
+                    profile.p[i]=profile.p[i-1];   //最后值必须等于总行程
                 }  
             }  
               
-            return lhs;  
+            return profile;  
         }  
 
         /// <summary>
