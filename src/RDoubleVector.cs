@@ -105,8 +105,6 @@ namespace VelnoTo
         public static RDoubleVector operator *(RMatrix a, RDoubleVector b)
         {
             RDoubleVector c = new RDoubleVector(a.iRow);
-            int n = a.iRow;
-
             for (int i = 0; i < c.size; i++)
             {
                 for (int j = 0; j < a.iCol; j++)

@@ -76,8 +76,7 @@ namespace VelnoTo
 
 			if (m != n)
 			{
-				Exception e = new Exception("数组维数不匹配");
-				throw e;
+				throw new Exception("数组维数不匹配");
 			}
 			RMatrix R = new RMatrix(m, n);
 			double[,] Ma = value;
@@ -104,8 +103,7 @@ namespace VelnoTo
 				}
 				if (Dv == 0)
 				{
-					Exception e = new Exception("没有逆矩阵");
-					throw e;
+					throw new Exception("没有逆矩阵");
 				}
 				if (rowMax != j)  //矩阵变换
 				{
@@ -196,8 +194,7 @@ namespace VelnoTo
 		{
 			if (a.iRow != b.iRow || a.iCol != b.iCol)
 			{
-				RMatrix c = new RMatrix();
-				return c;
+				return new RMatrix();
 			}
 			RMatrix R = new RMatrix(a.iRow, a.iCol);
 			for (int i = 0;i<R.iRow;i++)
@@ -213,8 +210,7 @@ namespace VelnoTo
 		{
 			if (a.iRow != b.iRow || a.iCol != b.iCol)
 			{
-				RMatrix c = new RMatrix();
-				return c;
+				return new RMatrix();
 			}
 			RMatrix R = new RMatrix(a.iRow, a.iCol);
 			for (int i = 0; i < R.iRow; i++)
@@ -233,8 +229,7 @@ namespace VelnoTo
 
 			if(m!=n)
 			{
-				Exception e=new Exception("数组维数不匹配");
-				throw e;
+				throw new Exception("数组维数不匹配");
 			}
 			int kw = n - 1;
 			RMatrix R = new RMatrix(kw, kw);
@@ -262,8 +257,7 @@ namespace VelnoTo
 			int m = Ma.iRow, n = Ma.iCol;
 			if (m != n)
 			{
-				Exception e = new Exception("数组维数不匹配");
-				throw e;
+				throw new Exception("数组维数不匹配");
 			}
 			double [,]Mb=Ma.value;
 			if(n==1)
@@ -323,15 +317,13 @@ namespace VelnoTo
 			if (a.iCol > b.iCol || a.iRow > b.iRow)
 			{
 				warnMessage("高维数组无法替换低维数组。");
-				RMatrix R = new RMatrix();
-				return R;
+				return new RMatrix();
 
 			}
 			if (m + a.iRow > b.iRow + 1 || n + a.iCol > b.iCol + 1 || m < 1 || n < 1)
 			{
 				warnMessage("位置无效，请重新考虑。");
-				RMatrix R = new RMatrix();
-				return R;
+				return new RMatrix();
 			}
 			for (int i = 0; i < a.iRow; i++)
 			{
@@ -403,8 +395,7 @@ namespace VelnoTo
 				if (m != iRow)
 				{
 					warnMessage("两矩阵行数不一致，不能横向拼接！");
-					RMatrix Rn = new RMatrix();
-					return Rn;
+					return new RMatrix();
 				}
 				int w = a.iCol + iCol;
 				RMatrix R = new RMatrix(m, w);
@@ -427,8 +418,7 @@ namespace VelnoTo
 				if (w != iCol)
 				{
 					warnMessage("两矩阵列数不一致，不能纵向拼接！");
-					RMatrix Rn = new RMatrix();
-					return Rn;
+					return new RMatrix();
 				}
 				m = a.iRow + iRow;
 				RMatrix R = new RMatrix(m, w);
@@ -451,8 +441,7 @@ namespace VelnoTo
 			else
 			{
 				warnMessage("没指定拼接方式，两矩阵不能拼接！");
-				RMatrix R = new RMatrix();
-				return R;
+				return new RMatrix();
 			}
 		}
 		public double[] RQuaternions(RMatrix a, RMatrix b)//求四元数
@@ -463,8 +452,7 @@ namespace VelnoTo
 				warnMessage("传入的参数格式不正确！");
 				return Q;
 			}
-			RMatrix C1=new RMatrix(3,3);
-			RMatrix C2=new RMatrix(3,3);
+			RMatrix C1, C2;
 			if (a.iRow == 4 && b.iRow == 4)
 			{
 				C1 = a.subMatrix(1, 1, 3, 3);
@@ -491,12 +479,9 @@ namespace VelnoTo
 		}
 		public double[] RQuaternionsCir(RMatrix a, RMatrix b, RMatrix c)   //圆弧
 		{
-			double[] N1T1 = new double[4];
-			N1T1 = RQuaternions(a, b);           //获得绕当前矩阵轴的转动，点1
-			double[] N2T2 = new double[4];
-			N2T2 = RQuaternions(b, c);      // 获得绕终点矩阵轴的转动，点3
-			double[] N3T3 = new double[4];
-			N3T3 = RQuaternions(a, c);      // 获得绕当前矩阵到终点矩阵轴的转动，点1⇒点3
+			double[] N1T1 = RQuaternions(a, b);           //获得绕当前矩阵轴的转动，点1
+			double[] N2T2 = RQuaternions(b, c);      // 获得绕终点矩阵轴的转动，点3
+			double[] N3T3 = RQuaternions(a, c);      // 获得绕当前矩阵到终点矩阵轴的转动，点1⇒点3
 			if (N1T1[3] + N2T2[3] > Math.PI)
 			{
 				N3T3[0] = -N3T3[0];
@@ -524,8 +509,7 @@ namespace VelnoTo
 			Q.value[2, 0] = NT[0] * NT[2] * (1 - cosT) - NT[1] * sinT;
 			Q.value[2, 1] = NT[1] * NT[2] * (1 - cosT) + NT[0] * sinT;
 			Q.value[2, 2] = NT[2] * NT[2] * (1 - cosT) + cosT;
-			RMatrix NN = R1*Q;
-			return NN;
+			return R1*Q;
 		}
 	}
 
