@@ -10,9 +10,9 @@ namespace VelnoTo
         /// <summary>
         /// 配置文件的路径
         /// </summary>
-        public static string DHParaPath = Application.StartupPath + "\\\\DH_Para.ini";
-        public static string DynamicsParaPath = Application.StartupPath + "\\\\Dynamics_Para.ini";
-        public static string CommonParaPath = Application.StartupPath + "\\\\Common_Para.ini";
+        public static string DHParaPath = Application.StartupPath + "\\DH_Para.ini";
+        public static string DynamicsParaPath = Application.StartupPath + "\\Dynamics_Para.ini";
+        public static string CommonParaPath = Application.StartupPath + "\\Common_Para.ini";
 
         /// <summary>
         /// 写入.ini文件

@@ -10,7 +10,7 @@ namespace VelnoTo.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            string path = dir + "\\\\Common_Para.ini";   //与IniFile的路径写法相同
+            string path = dir + "\\Common_Para.ini";   //与IniFile的路径写法相同
             try
             {
                 Assert.NotEqual(0, IniFile.WritePrivateProfileString("Robot", "Type", "I5", path));
